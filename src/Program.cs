@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
+using System.Runtime.CompilerServices;
 
 namespace 手机游戏音乐提取精灵
 {
@@ -38,6 +39,14 @@ namespace 手机游戏音乐提取精灵
             }
             // The library files are already in place here, whether they were found or just
             // written.
+            Run();
+        }
+
+        // Mono loads the types of a class's fields when it compiles a method that creates it, so
+        // the window is created in a method of its own, compiled after the libraries are written.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static void Run()
+        {
             Application.Run(new iPhonepick());
         }
     }
