@@ -434,7 +434,8 @@ namespace 手机游戏音乐提取精灵
                 for (int i = 0; i < checkedListBox1.Items.Count; i++)
                 {
                     checkedListBox1.SetItemChecked(i, ischecked);
-                    if (ischecked)
+                    // An entry already ticked is not added or counted twice.
+                    if (ischecked && !outputfilename[listBox1.SelectedIndex].Contains(filearray[listBox1.SelectedIndex][i]))
                     {
                         outputfilename[listBox1.SelectedIndex].Add(filearray[listBox1.SelectedIndex][i]);
                         FileNeedToTrans += 1;
@@ -655,7 +656,7 @@ namespace 手机游戏音乐提取精灵
         {
             OpenFileDialog ofd = new OpenFileDialog();
             ofd.Multiselect = true;
-            ofd.Filter = "iPhone&安卓应用文件（*.ipa;*.pxl;*.apk）|*.ipa;*.pxl*.apk|Zip格式文件(*.zip)|*.zip";
+            ofd.Filter = "iPhone&安卓应用文件（*.ipa;*.pxl;*.apk）|*.ipa;*.pxl;*.apk|Zip格式文件(*.zip)|*.zip";
             ofd.ShowDialog();
             // Cancelling the dialog leaves FileNames empty, and nothing happens.
             if (ofd.FileNames.Length>0)
@@ -923,6 +924,8 @@ lbl_status.ForeColor = Color.Red;
                  MessageBox.Show("你的电脑可能未安装DirectX9.0或更高版本！", "载入提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                  Close();
                  Application.Exit();
+                 // The window is closed and the graph is not built, so nothing below may run.
+                 return;
              }
              //得到支持窗体设定状态。
              this.m_objBasicAudio = (QuartzTypeLib.IBasicAudio)m_objFilterGraph;
@@ -1007,6 +1010,10 @@ lbl_status.ForeColor = Color.Red;
              // GetFiles saves entries under their file name only, so the same name is built here.
              // It never overwrites, so a name previewed before plays from the earlier copy.
              LoadFile(Path.GetTempPath() + "\\iPhoneExtract\\" + Path.GetFileName(filearray[listBox1.SelectedIndex][checkedListBox1.SelectedIndex].ToString()));
+             if (m_objMediaControl == null)//载入失败，程序已退出
+             {
+                 return;
+             }
              this.m_objMediaControl.Run();
              this.m_CurrentStatus = MediaStatus.Running;
          }

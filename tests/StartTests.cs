@@ -12,7 +12,7 @@ namespace 手机游戏音乐提取精灵.Tests
         [Fact]
         public void Start_writes_the_libraries_and_opens_the_window()
         {
-            string build = Path.GetDirectoryName(typeof(Ui).Assembly.Location);
+            string build = Ui.Build;
             string dir = Ui.NewFolder();
             foreach (string name in new[] { "手机游戏音乐提取精灵.exe", "手机游戏音乐提取精灵.exe.config", "SetInfo.ini", "System.Resources.Extensions.dll", "System.Memory.dll", "System.Buffers.dll", "System.Numerics.Vectors.dll", "System.Runtime.CompilerServices.Unsafe.dll" })
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -6,6 +7,8 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 namespace 手机游戏音乐提取精灵.Tests
 {
@@ -15,6 +18,9 @@ namespace 手机游戏音乐提取精灵.Tests
     {
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
+        // The build's folder, where the program and SetInfo.ini lie (xunit runs a shadow copy).
+        public static readonly string Build = Path.GetDirectoryName(new Uri(typeof(Ui).Assembly.CodeBase).LocalPath);
+
         public static string NewFolder()
         {
             string dir = Path.Combine(Path.GetTempPath(), "iPhonepickTests", Guid.NewGuid().ToString("N"));
@@ -22,10 +28,29 @@ namespace 手机游戏音乐提取精灵.Tests
             return dir;
         }
 
+        // Mono's WinForms posts every BackgroundWorker completion to the first thread that made
+        // a control, so all tests share one UI thread, as the program has one.
+        static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+        static Ui()
+        {
+            Thread thread = new Thread(() =>
+            {
+                foreach (Action action in work.GetConsumingEnumerable())
+                {
+                    action();
+                }
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
         public static void Run(Action<iPhonepick> test)
         {
             Exception failure = null;
-            Thread thread = new Thread(() =>
+            ManualResetEvent done = new ManualResetEvent(false);
+            work.Add(() =>
             {
                 iPhonepick form = null;
                 try
@@ -33,7 +58,7 @@ namespace 手机游戏音乐提取精灵.Tests
                     // A fresh start as Program makes it: its own SetInfo.ini in the working
                     // folder, and the static filter empty.
                     Directory.SetCurrentDirectory(NewFolder());
-                    File.Copy(Path.Combine(Path.GetDirectoryName(typeof(Ui).Assembly.Location), "SetInfo.ini"), "SetInfo.ini");
+                    File.Copy(Path.Combine(Build, "SetInfo.ini"), "SetInfo.ini");
                     IniFiles.NowFilter.Clear();
                     form = new iPhonepick();
                     form.Show();
@@ -50,11 +75,10 @@ namespace 手机游戏音乐提取精灵.Tests
                     {
                         form.Dispose();
                     }
+                    done.Set();
                 }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+            done.WaitOne();
             if (failure != null)
             {
                 throw new Exception(failure.Message, failure);
@@ -178,6 +202,17 @@ namespace 手机游戏音乐提取精灵.Tests
             };
         }
 
+        // The names that an open dialog shows in folder under its current filter.
+        public static string[] Offered(Form dialog, string folder)
+        {
+            CommonDialog open = Get<CommonDialog>(dialog, "owner");
+            Get<ComboBox>(open, "fileNameComboBox").Text = folder;
+            Call(open, "OnClickOpenSaveButton", open, EventArgs.Empty);
+            ListView view = Get<ListView>(open, "mwfFileView");
+            Pump(() => view.Items.Count > 0);
+            return view.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+        }
+
         // Adds archives through the 添加 button and its open dialog, and waits for the scan.
         public static List<string> Add(iPhonepick form, params string[] paths)
         {
@@ -189,9 +224,10 @@ namespace 手机游戏音乐提取精灵.Tests
         }
 
         // A zip archive holding the given entries (name, then bytes); names ending in / are folders.
+        // It goes into a new folder unless its full path is given.
         public static string Archive(string name, params object[] entries)
         {
-            string path = Path.Combine(NewFolder(), name);
+            string path = Path.IsPathRooted(name) ? name : Path.Combine(NewFolder(), name);
             using (ZipOutputStream zip = new ZipOutputStream(File.Create(path)))
             {
                 for (int i = 0; i < entries.Length; i += 2)
