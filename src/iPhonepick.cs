@@ -280,6 +280,10 @@ namespace 手机游戏音乐提取精灵
                     break;
                 }
             }
+            // Also when there was nothing new to scan, e.g. when only listed files were added.
+            lbl_status.ForeColor = Color.Black;
+            groupBox1.Enabled = true;
+            groupBox2.Enabled = true;
         }
 
         //文件框项目改变，更新文件的大小
@@ -672,12 +676,13 @@ namespace 手机游戏音乐提取精灵
                         listBox1.Items.Add(f);
                     }
                 }
-        //工作线程--背景加载版
-            backgound_load.RunWorkerAsync();
-            // Both groups stay disabled until AddList re-enables them after a scan.
+            // Both groups stay disabled until AddList re-enables them after a scan. They are
+            // disabled before the scan starts, so a short scan can't finish first.
             groupBox1.Enabled = false;
             groupBox2.Enabled = false;
             lbl_status.ForeColor = Color.Red;
+        //工作线程--背景加载版
+            backgound_load.RunWorkerAsync();
             }
            }
 
@@ -807,10 +812,10 @@ namespace 手机游戏音乐提取精灵
         }
 }
 }
-backgound_load.RunWorkerAsync();
 groupBox1.Enabled = false;
 groupBox2.Enabled = false;
 lbl_status.ForeColor = Color.Red;
+backgound_load.RunWorkerAsync();
 }
 }
 }

@@ -78,6 +78,7 @@ namespace 手机游戏音乐提取精灵.Tests
                 Assert.Equal(new[] { "game.apk", "game.ipa", "game.pxl" }, offered.OrderBy(n => n));
                 Assert.Equal(new[] { ipa, apk }, Ui.Get<ListBox>(form, "listBox1").Items.Cast<string>());
                 Assert.Equal("加载完成，共3/5个符合要求的文件", Ui.Get<ToolStripStatusLabel>(form, "lbl_status").Text);
+                Assert.True(Ui.Get<GroupBox>(form, "groupBox1").Enabled && Ui.Get<GroupBox>(form, "groupBox2").Enabled);
                 Assert.Equal(new[] { "bgm.mp3(约2KB)", "hit.ogg(约0KB)" }, Ui.Get<CheckedListBox>(form, "checkedListBox1").Items.Cast<string>());
             });
         }
@@ -124,6 +125,7 @@ namespace 手机游戏音乐提取精灵.Tests
                 }, Ui.Answer(DialogResult.OK));
                 Assert.Equal(new[] { "载入错误|不支持的文件格式！\n" + txt, "文件重复|文件" + zip + "已存在，未添加到列表中" }, shown.Select(s => s.Replace("\r", "")));
                 Assert.Equal(new[] { zip }, files.Items.Cast<string>());
+                Assert.True(Ui.Get<GroupBox>(form, "groupBox1").Enabled && Ui.Get<GroupBox>(form, "groupBox2").Enabled);
                 Assert.Equal(new[] { "song.wav(约2KB)" }, Ui.Get<CheckedListBox>(form, "checkedListBox1").Items.Cast<string>());
             });
         }

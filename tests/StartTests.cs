@@ -24,7 +24,7 @@ namespace 手机游戏音乐提取精灵.Tests
             Process program = Process.Start(start);
             try
             {
-                Process search = Process.Start(new ProcessStartInfo("timeout", "60 xdotool search --sync --name V1.0") { UseShellExecute = false, RedirectStandardOutput = true });
+                Process search = Process.Start(new ProcessStartInfo("timeout", "60 xdotool search --sync --onlyvisible --name V1.0") { UseShellExecute = false, RedirectStandardOutput = true });
                 string window = search.StandardOutput.ReadToEnd();
                 search.WaitForExit();
                 Assert.False(program.HasExited);

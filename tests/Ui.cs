@@ -74,6 +74,7 @@ namespace 手机游戏音乐提取精灵.Tests
                     if (form != null)
                     {
                         form.Dispose();
+                        Application.DoEvents();
                     }
                     done.Set();
                 }
