@@ -14,14 +14,14 @@ namespace 手机游戏音乐提取精灵.Tests
         static readonly byte[] Hit = Ui.Bytes(500, 3);
         static readonly byte[] Theme = Ui.Bytes(2048, 4);
 
-        static string Ipa()
+        static string Ipa(string folder = null)
         {
-            return Ui.Archive("game.ipa", "Payload/Game.app/", new byte[0], "Payload/Game.app/Sounds/bgm.mp3", Bgm, "Payload/Game.app/icon.png", Ui.Bytes(10, 2), "Payload/Game.app/sfx/hit.ogg", Hit);
+            return Ui.Archive(Path.Combine(folder ?? Ui.NewFolder(), "game.ipa"), "Payload/Game.app/", new byte[0], "Payload/Game.app/Sounds/bgm.mp3", Bgm, "Payload/Game.app/icon.png", Ui.Bytes(10, 2), "Payload/Game.app/sfx/hit.ogg", Hit);
         }
 
-        static string Apk()
+        static string Apk(string folder = null)
         {
-            return Ui.Archive("game.apk", "assets/music/theme.ogg", Theme);
+            return Ui.Archive(Path.Combine(folder ?? Ui.NewFolder(), "game.apk"), "assets/music/theme.ogg", Theme);
         }
 
         static int Count(iPhonepick form)
@@ -58,8 +58,7 @@ namespace 手机游戏音乐提取精灵.Tests
         public void Add_lists_each_archive_and_keeps_the_filtered_entries()
         {
             string folder = Ui.NewFolder();
-            string ipa = Ui.Archive(Path.Combine(folder, "game.ipa"), "Payload/Game.app/", new byte[0], "Payload/Game.app/Sounds/bgm.mp3", Bgm, "Payload/Game.app/icon.png", Ui.Bytes(10, 2), "Payload/Game.app/sfx/hit.ogg", Hit);
-            string apk = Ui.Archive(Path.Combine(folder, "game.apk"), "assets/music/theme.ogg", Theme);
+            string ipa = Ipa(folder), apk = Apk(folder);
             File.WriteAllText(Path.Combine(folder, "game.pxl"), "");
             File.WriteAllText(Path.Combine(folder, "readme.txt"), "");
             string[] offered = null;
@@ -69,7 +68,7 @@ namespace 手机游戏音乐提取精灵.Tests
                 Assert.Empty(Ui.Modal(() =>
                 {
                     Ui.Click(form, "btn_addfile");
-                    Ui.Pump(() => !Ui.Get<BackgroundWorker>(form, "backgound_load").IsBusy);
+                    Wait(form, "backgound_load");
                 }, dialog =>
                 {
                     offered = Ui.Offered(dialog, folder);

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace 手机游戏音乐提取精灵.Tests
@@ -12,11 +13,14 @@ namespace 手机游戏音乐提取精灵.Tests
         [Fact]
         public void Start_writes_the_libraries_and_opens_the_window()
         {
-            string build = Ui.Build;
+            string[] libraries = { "ICSharpCode.SharpZipLib.dll", "Interop.QuartzTypeLib.dll" };
             string dir = Ui.NewFolder();
-            foreach (string name in new[] { "手机游戏音乐提取精灵.exe", "手机游戏音乐提取精灵.exe.config", "SetInfo.ini", "System.Resources.Extensions.dll", "System.Memory.dll", "System.Buffers.dll", "System.Numerics.Vectors.dll", "System.Runtime.CompilerServices.Unsafe.dll" })
+            foreach (string file in Directory.GetFiles(Ui.Build))
             {
-                File.Copy(Path.Combine(build, name), Path.Combine(dir, name));
+                if (!libraries.Contains(Path.GetFileName(file)))
+                {
+                    File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
+                }
             }
             // Started as the README starts it.
             ProcessStartInfo start = new ProcessStartInfo("mono", "手机游戏音乐提取精灵.exe") { WorkingDirectory = dir, UseShellExecute = false };
@@ -29,9 +33,9 @@ namespace 手机游戏音乐提取精灵.Tests
                 search.WaitForExit();
                 Assert.False(program.HasExited);
                 Assert.NotEqual("", window.Trim());
-                foreach (string name in new[] { "ICSharpCode.SharpZipLib.dll", "Interop.QuartzTypeLib.dll" })
+                foreach (string name in libraries)
                 {
-                    Assert.Equal(File.ReadAllBytes(Path.Combine(build, name)), File.ReadAllBytes(Path.Combine(dir, name)));
+                    Assert.Equal(File.ReadAllBytes(Path.Combine(Ui.Build, name)), File.ReadAllBytes(Path.Combine(dir, name)));
                 }
             }
             finally

@@ -13,7 +13,7 @@ using ICSharpCode.SharpZipLib.Zip;
 namespace 手机游戏音乐提取精灵.Tests
 {
     // Drives the real iPhonepick form: its handlers and fields are private, so they are reached by
-    // name. Each test runs on a thread of its own, as the program's one UI thread.
+    // name.
     static class Ui
     {
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
@@ -102,11 +102,6 @@ namespace 手机游戏音乐提取精灵.Tests
         public static T Get<T>(object o, string name)
         {
             return (T)Member(o, t => t.GetField(name, All)).GetValue(o);
-        }
-
-        public static void Set(object o, string name, object value)
-        {
-            Member(o, t => t.GetField(name, All)).SetValue(o, value);
         }
 
         public static object Call(object o, string name, params object[] args)
