@@ -38,6 +38,18 @@ namespace 手机游戏音乐提取精灵.Tests
             return Ui.Get<object>(form, "m_CurrentStatus").ToString();
         }
 
+        // Previews the first entry, then closes the window, answering 是 to any question.
+        static List<string> PlayAndClose(iPhonepick form, CheckedListBox entries)
+        {
+            entries.SelectedIndex = 0;
+            Press(form, "tsbtn_play");
+            return Ui.Modal(() =>
+            {
+                form.Close();
+                Ui.Pump(() => form.IsDisposed);
+            }, Ui.Answer(DialogResult.Yes));
+        }
+
         // Job 12.
         [Fact]
         public void Toolbar_plays_pauses_stops_and_moves_through_the_entries()
@@ -99,13 +111,7 @@ namespace 手机游戏音乐提取精灵.Tests
             Ui.Run(form =>
             {
                 CheckedListBox entries = Load(form);
-                entries.SelectedIndex = 0;
-                Press(form, "tsbtn_play");
-                List<string> shown = Ui.Modal(() =>
-                {
-                    form.Close();
-                    Ui.Pump(() => form.IsDisposed);
-                }, Ui.Answer(DialogResult.Yes));
+                List<string> shown = PlayAndClose(form, entries);
                 Assert.Equal(new[] { "是否删除临时文件|试听（看）过程中共产生了1个临时文件(约0Mb），关闭之前需要删除它们吗？" }, shown);
                 Assert.Empty(Directory.GetFiles(Extract));
             });
@@ -122,13 +128,7 @@ namespace 手机游戏音乐提取精灵.Tests
                     Ui.Get<CheckBox>(dialog, "chk_autodel").Checked = true;
                     Ui.Click(dialog, "btn_save");
                 });
-                entries.SelectedIndex = 0;
-                Press(form, "tsbtn_play");
-                List<string> shown = Ui.Modal(() =>
-                {
-                    form.Close();
-                    Ui.Pump(() => form.IsDisposed);
-                }, Ui.Answer(DialogResult.Yes));
+                List<string> shown = PlayAndClose(form, entries);
                 Assert.Empty(shown);
                 Assert.Empty(Directory.GetFiles(Extract));
             });
