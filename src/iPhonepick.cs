@@ -198,7 +198,9 @@ namespace 手机游戏音乐提取精灵
         //后台加载文件列表（多线程）
         private void backgound_load_DoWork(object sender, DoWorkEventArgs e)
         {
-            AddList(filepath);
+            // The work runs on the window's thread: under Mono, controls used from this thread
+            // draw here at the same time as on the window's thread, which corrupts GDI+.
+            Invoke(new MethodInvoker(delegate { AddList(filepath); }));
         }
 
         //添加进文件列表
@@ -515,7 +517,7 @@ namespace 手机游戏音乐提取精灵
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
             // filearray holds every matched entry, so this extracts all of them, checked or not.
-            GetFiles(filearray, outpath);
+            Invoke(new MethodInvoker(delegate { GetFiles(filearray, outpath); }));
 
         }
         //获取文件列表的方法
@@ -647,7 +649,7 @@ namespace 手机游戏音乐提取精灵
         private void background_outall_DoWork(object sender, DoWorkEventArgs e)
         {
             // outputfilename holds only the checked entries.
-            GetFiles(outputfilename, outpath);
+            Invoke(new MethodInvoker(delegate { GetFiles(outputfilename, outpath); }));
         }
         //背景提取完成
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -676,13 +678,12 @@ namespace 手机游戏音乐提取精灵
                         listBox1.Items.Add(f);
                     }
                 }
-            // Both groups stay disabled until AddList re-enables them after a scan. They are
-            // disabled before the scan starts, so a short scan can't finish first.
+        //工作线程--背景加载版
+            backgound_load.RunWorkerAsync();
+            // Both groups stay disabled until AddList re-enables them after a scan.
             groupBox1.Enabled = false;
             groupBox2.Enabled = false;
             lbl_status.ForeColor = Color.Red;
-        //工作线程--背景加载版
-            backgound_load.RunWorkerAsync();
             }
            }
 
@@ -812,10 +813,10 @@ namespace 手机游戏音乐提取精灵
         }
 }
 }
+backgound_load.RunWorkerAsync();
 groupBox1.Enabled = false;
 groupBox2.Enabled = false;
 lbl_status.ForeColor = Color.Red;
-backgound_load.RunWorkerAsync();
 }
 }
 }

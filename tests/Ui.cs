@@ -74,8 +74,11 @@ namespace 手机游戏音乐提取精灵.Tests
                     if (form != null)
                     {
                         form.Dispose();
-                        Application.DoEvents();
                     }
+                    // Application.Exit's quit message reaches this thread through the X server;
+                    // it is taken here, before the next test's window could be closed by it.
+                    DateTime settled = DateTime.Now.AddMilliseconds(300);
+                    Pump(() => DateTime.Now > settled);
                     done.Set();
                 }
             });
