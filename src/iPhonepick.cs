@@ -70,7 +70,8 @@ namespace 手机游戏音乐提取精灵
         private void iPhonepick_Load(object sender, EventArgs e)
         {   
             // The background workers write to labels, list boxes, group boxes and the progress bar
-            // directly. This turns off the check that would throw on those calls.
+            // directly, through Invoke on this thread. This turns off the check that would throw
+            // on such calls from another thread.
             CheckForIllegalCrossThreadCalls = false;  //禁止跨线程操作检测
             //载入初始化设置      
          IniFiles initset = new IniFiles(@"SetInfo.ini");
