@@ -163,6 +163,7 @@ namespace 手机游戏音乐提取精灵
             // 
             this.background_outall.WorkerSupportsCancellation = true;
             this.background_outall.DoWork += new System.ComponentModel.DoWorkEventHandler(this.background_outall_DoWork);
+            this.background_outall.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.background_outall_RunWorkerCompleted);
             // 
             // btn_extract
             // 

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
+using System.Runtime.InteropServices;
 using ICSharpCode.SharpZipLib.Zip;
 
 namespace 手机游戏音乐提取精灵
@@ -26,7 +27,7 @@ namespace 手机游戏音乐提取精灵
         /// <summary>
         /// Count of checked entries across all archives. GetFiles also uses it as the progress
         /// maximum and returns early on zero. FileNeedToTrans_Before holds the real count while
-        /// extract-all or preview override it.
+        /// extract-all overrides it.
         /// </summary>
         int FileNeedToTrans = 0;
         int FileNeedToTrans_Before = 0;
@@ -114,6 +115,8 @@ namespace 手机游戏音乐提取精灵
 
         private void iPhonepick_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // The last preview's graph holds its file open until it is released.
+            CleanUp();
             // Must be the same folder PlaySingle extracts previews into.
             string tmppath = Path.GetTempPath() + "\\iPhoneExtract";
             if (!Directory.Exists(tmppath))
@@ -273,14 +276,16 @@ namespace 手机游戏音乐提取精灵
                     
                     groupBox1.Enabled = true;
                     groupBox2.Enabled = true;
-                    if (listBox1.Items.Count > 0)
+                    // Index 0 is scanned only when an archive before this one was.
+                    if (filearray.Count > 0)
                     {
                         listBox1.SelectedIndex = 0;
                     }
                     //取消后续线程
                     backgound_load.CancelAsync();
-                    // Removing at flag shifted later archives down by one, so the scan stops here.
-                    break;
+                    // Nothing reads CancellationPending, so the scan goes on: removing at flag
+                    // shifted later archives down by one, and the next one is scanned at this index.
+                    flag--;
                 }
             }
             // Also when there was nothing new to scan, e.g. when only listed files were added.
@@ -486,8 +491,8 @@ namespace 手机游戏音乐提取精灵
             else
             {
                 //输出路径中的文件
+                // background_outall_RunWorkerCompleted says when the files are written.
                 background_outall.RunWorkerAsync();
-                MessageBox.Show("提取完成！", "任务完成", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
         }
@@ -651,6 +656,10 @@ namespace 手机游戏音乐提取精灵
         {
             // outputfilename holds only the checked entries.
             Invoke(new MethodInvoker(delegate { GetFiles(outputfilename, outpath); }));
+        }
+        private void background_outall_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            MessageBox.Show("提取完成！", "任务完成", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
         //背景提取完成
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -827,8 +836,8 @@ lbl_status.ForeColor = Color.Red;
          {
             // Playback is stopped and the graph is detached from this form before the references
             // are dropped. After SetNotifyWindow with zero, no more WM_GRAPHNOTIFY arrive, and the
-            // video window is hidden and unparented from panel1. Only the references are dropped;
-            // the COM objects are freed when their runtime wrappers are collected.
+            // video window is hidden and unparented from panel1. The graph is released, which
+            // closes the file it rendered, so that file can be deleted.
             if (m_objMediaControl != null)
                  m_objMediaControl.Stop();
 
@@ -862,7 +871,11 @@ lbl_status.ForeColor = Color.Red;
                  m_objBasicAudio = null;
 
              if (m_objFilterGraph != null)
+             {
+                 if (Marshal.IsComObject(m_objFilterGraph))
+                     Marshal.ReleaseComObject(m_objFilterGraph);
                  m_objFilterGraph = null;
+             }
 
          }
 
@@ -1005,12 +1018,13 @@ lbl_status.ForeColor = Color.Red;
 
              #region 更改原程序的更改提取进程
 
-             FileNeedToTrans_Before = FileNeedToTrans;
+             // A local, so a preview during extract-all leaves the count that it saved alone.
+             int tmpneedtotrans = FileNeedToTrans;
              // Set to 1 so GetFiles does not return early on a zero count and leaves the status
              // label and progress bar alone. The real count is put back right after.
              FileNeedToTrans = 1;
              GetFiles(tmpputfilename, Path.GetTempPath() + "\\iPhoneExtract");
-             FileNeedToTrans = FileNeedToTrans_Before;
+             FileNeedToTrans = tmpneedtotrans;
              #endregion
              // Cleared so the next preview does not extract this entry again.
              tmpputfilename[listBox1.SelectedIndex].Clear();//清空临时数组（防被影响）

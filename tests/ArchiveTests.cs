@@ -82,23 +82,28 @@ namespace 手机游戏音乐提取精灵.Tests
             });
         }
 
+        // A file that is not a zip is dropped, first or in the middle, and the archives after it
+        // are still scanned.
         [Fact]
         public void Add_refuses_a_listed_archive_and_drops_a_file_that_is_not_a_zip()
         {
-            string ipa = Ipa();
+            string ipa = Ipa(), apk = Apk();
             string bad = Path.Combine(Ui.NewFolder(), "bad.ipa");
             File.WriteAllText(bad, "not a zip");
             Ui.Run(form =>
             {
-                Ui.Add(form, ipa);
-                List<string> shown = Ui.Add(form, ipa, bad);
+                Ui.Add(form, bad, ipa);
+                Assert.Equal(new[] { "bgm.mp3(约2KB)", "hit.ogg(约0KB)" }, Ui.Get<CheckedListBox>(form, "checkedListBox1").Items.Cast<string>());
+                List<string> shown = Ui.Add(form, ipa, bad, apk);
                 Assert.Equal(new[] { "|文件" + ipa + "已存在，未添加到列表中", "导入终止|存在不能识别的文件！\n" + bad }, shown.Select(s => s.Replace("\r", "")));
-                Assert.Equal(new[] { ipa }, Ui.Get<ListBox>(form, "listBox1").Items.Cast<string>());
-                Assert.Single(Ui.Get<ArrayList>(form, "filepath"));
+                Assert.Equal(new[] { ipa, apk }, Ui.Get<ListBox>(form, "listBox1").Items.Cast<string>());
+                Assert.Equal(2, Ui.Get<ArrayList>(form, "filepath").Count);
                 foreach (string list in new[] { "filearray", "backgroundfile", "outputfilename", "tmpputfilename", "filesize" })
                 {
-                    Assert.Single(Ui.Get<List<ArrayList>>(form, list));
+                    Assert.Equal(2, Ui.Get<List<ArrayList>>(form, list).Count);
                 }
+                Select(form, 1);
+                Assert.Equal(new[] { "theme.ogg(约2KB)" }, Ui.Get<CheckedListBox>(form, "checkedListBox1").Items.Cast<string>());
             });
         }
 
@@ -174,8 +179,15 @@ namespace 手机游戏音乐提取精灵.Tests
                 Ui.Modal(() => Ui.Click(form, "btn_chosepath"), Ui.Answer(DialogResult.Cancel));
                 Assert.Equal(output, Ui.Get<TextBox>(form, "textBox1").Text);
                 Menu(form, "toolStripMenuItem1");
-                Assert.Equal(new[] { "任务完成|提取完成！" }, Ui.Modal(() => Ui.Click(form, "btn_extract"), Ui.Answer(DialogResult.OK)));
-                Wait(form, "background_outall");
+                // The message comes when the worker ends, with the files written.
+                Assert.Empty(Ui.Modal(() => Ui.Click(form, "btn_extract"), Ui.Answer(DialogResult.OK)));
+                bool written = false;
+                Assert.Equal(new[] { "任务完成|提取完成！" }, Ui.Modal(() => Wait(form, "background_outall"), f =>
+                {
+                    written = File.Exists(Path.Combine(output, "bgm.mp3"));
+                    Ui.Answer(DialogResult.OK)(f);
+                }));
+                Assert.True(written);
                 Assert.Equal(Bgm, File.ReadAllBytes(Path.Combine(output, "bgm.mp3")));
                 Assert.Equal("kept", File.ReadAllText(Path.Combine(output, "hit.ogg")));
                 Assert.Equal(2, Directory.GetFileSystemEntries(output).Length);
@@ -192,8 +204,11 @@ namespace 手机游戏音乐提取精灵.Tests
                 Tick(form, 0);
                 Select(form, 1);
                 Tick(form, 0);
-                Ui.Modal(() => Ui.Click(form, "btn_extract"), Ui.Answer(DialogResult.OK));
-                Wait(form, "background_outall");
+                Ui.Modal(() =>
+                {
+                    Ui.Click(form, "btn_extract");
+                    Wait(form, "background_outall");
+                }, Ui.Answer(DialogResult.OK));
                 Assert.Equal(new[] { Path.Combine(ipa + "的提取结果", "bgm.mp3") }, Directory.GetFiles(ipa + "的提取结果"));
                 Assert.Equal(Theme, File.ReadAllBytes(Path.Combine(apk + "的提取结果", "theme.ogg")));
             });
