@@ -657,6 +657,7 @@ namespace 手机游戏音乐提取精灵
             // outputfilename holds only the checked entries.
             Invoke(new MethodInvoker(delegate { GetFiles(outputfilename, outpath); }));
         }
+        //提取完成提示
         private void background_outall_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             MessageBox.Show("提取完成！", "任务完成", MessageBoxButtons.OK, MessageBoxIcon.Information);
