@@ -78,7 +78,7 @@ namespace 手机游戏音乐提取精灵
             this.cms_child.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripMenuItem1,
             this.toolStripMenuItem2});
-            this.cms_child.Name = "cms_parent";
+            this.cms_child.Name = "cms_child";
             this.cms_child.Size = new System.Drawing.Size(125, 48);
             // 
             // toolStripMenuItem1
